@@ -65,7 +65,7 @@ namespace AlmeRa
                                         if (encodingChannel != null)
                                         {
                                             for (int i = 0; i < encodingChannel.streams.Count; i++)
-                                                channels.Add(string.Format("{0} ({1}x{2}; {3}kbps)", ec.name, encodingChannel.streams[i].width, encodingChannel.streams[i].height, encodingChannel.streams[i].bitRate), string.Format("{0}|{1}|{2}|{3}|{4}", encodingChannel.fmsPrefix, encodingChannel.fmsUrls[i], encodingChannel.metaCdnUrl, encodingChannel.streams[i].bitRate, encodingChannel.audioBitrate));
+                                                channels.Add(string.Format("{0} ({1}x{2}; {3}kbps)", ec.name, encodingChannel.streams[i].width, encodingChannel.streams[i].height, encodingChannel.streams[i].bitRate), string.Format("{0}|{1}|{2}|{3}|{4}|{5}", encodingChannel.fmsPrefix, encodingChannel.fmsUrls[i], encodingChannel.metaCdnUrl, encodingChannel.streams[i].bitRate, encodingChannel.audioBitrate, ec.name));
                                         }
                                     }
                                 }

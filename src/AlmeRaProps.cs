@@ -102,6 +102,7 @@ namespace AlmeRa
                 this.Channel.RtmpUrl = strValue[0];
                 this.Channel.StreamName = strValue[1];
                 this.Channel.Link = strValue[2];
+                this.Channel.Name = strValue[5];
             }
         }
 

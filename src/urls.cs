@@ -2,8 +2,9 @@ namespace AlmeRa
 {
     static class Urls
     {
-        public const string GetChannelsUrl = "https://secure.metacdn.com/api2/users/{0}/live";
-        public const string GetChannelUrl = "https://secure.metacdn.com/api2/users/{0}/live/{1}";
-        public const string GetUserUrl = "https://secure.metacdn.com/api2/users/{0}";
+        static readonly string Api = System.Environment.GetEnvironmentVariable("ALMERA_API_URL") ?? "https://secure.metacdn.com/api2";
+        public static readonly string GetChannelsUrl = Api + "/users/{0}/live";
+        public static readonly string GetChannelUrl = Api + "/users/{0}/live/{1}";
+        public static readonly string GetUserUrl = Api + "/users/{0}";
     }
 }

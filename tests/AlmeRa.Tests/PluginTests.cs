@@ -13,7 +13,7 @@ namespace AlmeRa.Tests
     public class PluginTests
     {
         /// <summary>Opens the plug-in's dialog on a channel as the host does.</summary>
-        static AlmeRaProps Open(Channel channel)
+        internal static AlmeRaProps Open(Channel channel)
         {
             var props = new AlmeRaProps();
             props.LoadChannel(channel, false);
@@ -22,7 +22,7 @@ namespace AlmeRa.Tests
         }
 
         /// <summary>What the host's message boxes said while the action ran.</summary>
-        static string Messages(Action action)
+        internal static string Messages(Action action)
         {
             var saved = Console.Out;
             var output = new StringWriter();
