@@ -66,16 +66,16 @@ namespace SplitMediaLabs.Xsplit.AddinFramework
     /// <summary>The video encoding dialog; the host opens it without blocking.</summary>
     public class VideoEncodingConfig : Form
     {
-        public NumericUpDown numBuffer = new NumericUpDown { Maximum = 1000000, Left = 90, Top = 10 },
-            numBuffer2 = new NumericUpDown { Maximum = 1000000, Left = 90, Top = 40 };
+        public NumericUpDown numBuffer = new NumericUpDown { Maximum = 1000000, Left = 110, Top = 10 },
+            numBuffer2 = new NumericUpDown { Maximum = 1000000, Left = 110, Top = 40 };
         public Button btnReset = new Button { Text = "Reset", Left = 10, Top = 75 },
-            btnOK = new Button { Text = "OK", Left = 90, Top = 75 };
+            btnOK = new Button { Text = "OK", Left = 110, Top = 75 };
         public Action<bool> AfterInitFields;
 
         public VideoEncodingConfig()
         {
             Text = "Video encoding";
-            ClientSize = new System.Drawing.Size(230, 110);
+            ClientSize = new System.Drawing.Size(250, 110);
             Controls.AddRange(new Control[] { new Label { Text = "Buffer:", Left = 10, Top = 12 },
                 new Label { Text = "Buffer 2:", Left = 10, Top = 42 }, numBuffer, numBuffer2, btnReset, btnOK });
             btnReset.Click += (sender, e) => AfterInitFields?.Invoke(true);

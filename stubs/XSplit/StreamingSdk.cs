@@ -127,6 +127,7 @@ namespace SplitMediaLabs.StreamingSdk
             flpStreamDelay = Add<FlowLayoutPanel>(this, null, 65, 322, 200, 24);
             numStreamDelay = Add<NumericUpDown>(flpStreamDelay, null, 0, 0, 60);
             lnkSignUpHere = Add<LinkLabel>(this, null, 70, 347, 199);
+            lnkSignUpHere.AutoSize = true;
             btnDeleteChannel = Add<Button>(this, "Delete", 70, 381, 75);
             btnOK = Add<Button>(this, "OK", 434, 377, 75);
             btnOK.Click += (sender, e) =>
