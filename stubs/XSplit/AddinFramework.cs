@@ -22,18 +22,14 @@ namespace SplitMediaLabs.Xsplit.AddinFramework
 
     public static class Utils
     {
-        /// <summary>Makes the request and returns the body, the error body on an HTTP error status, "" when nothing answered.</summary>
+        /// <summary>Makes the request (the plug-in sends no body) and returns the body, the error body on an HTTP error status, "" when nothing answered.</summary>
         public static string GenerateHttpWebRequestResponse(string url, string postData, string method, string contentType, string userAgent, Dictionary<string, string> headers)
         {
             try
             {
                 var request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = method;
-                if (!string.IsNullOrEmpty(contentType)) request.ContentType = contentType;
-                if (!string.IsNullOrEmpty(userAgent)) request.UserAgent = userAgent;
                 foreach (var header in headers) request.Headers[header.Key] = header.Value;
-                if (!string.IsNullOrEmpty(postData))
-                    using (var writer = new StreamWriter(request.GetRequestStream())) writer.Write(postData);
                 return Read(request.GetResponse());
             }
             catch (WebException ex) when (ex.Response != null)

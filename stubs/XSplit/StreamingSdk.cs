@@ -154,12 +154,10 @@ namespace SplitMediaLabs.StreamingSdk
         {
             Channel = StreamAuth.Channel = channel;
             OnBeforeFixChannelSettings(isEditing);
-            programmaticChange = true;
             txtUsername.Text = channel.Username;
             txtPassword.Text = channel.Password;
             numMaxBitrate.Value = numMaxBitrate2.Value = channel.MaxBitrate;
             cboAudioBitrate.Text = channel.AudioBitrate;
-            programmaticChange = false;
         }
 
         public string GetLocalizedText(string key)
