@@ -9,23 +9,23 @@ namespace AlmeRa
     public class AlmeRaAuth : StreamAuth
     {
         ChannelProps mParent;
-        AlmeRaProps mParent2;
+        AlmeRaProps mProps;
         bool isRtmpValid = false;
 
         public AlmeRaAuth(ChannelProps parent)
         {
             mParent = parent;
-            mParent2 = (AlmeRaProps)mParent;
+            mProps = (AlmeRaProps)mParent;
         }
 
         ~AlmeRaAuth()
         {
-            mParent = mParent2 = null;
+            mParent = mProps = null;
         }
 
         public void Dispose()
         {
-            mParent = mParent2 = null;
+            mParent = mProps = null;
         }
 
         public override bool CheckRtmp()
@@ -42,13 +42,13 @@ namespace AlmeRa
             {
                 var encoded = Convert.ToBase64String(Encoding.UTF8.GetBytes(String.Format("{0}:{1}", Channel.Username, Channel.Password)));
 
-                string html = Utils.GenerateHttpWebRequestResponse(string.Format(Urls.GetChannelsUrl, Channel.Username), string.Empty, "GET", string.Empty, string.Empty, new Dictionary<string, string>() { { "Authorization", String.Format("Basic {0}", encoded) } });
+                string response = Utils.GenerateHttpWebRequestResponse(string.Format(Urls.GetChannelsUrl, Channel.Username), string.Empty, "GET", string.Empty, string.Empty, new Dictionary<string, string>() { { "Authorization", String.Format("Basic {0}", encoded) } });
 
-                if (string.IsNullOrEmpty(html) == false)
+                if (string.IsNullOrEmpty(response) == false)
                 {
                     try
                     {
-                        var encodingChannels = Utils.FromJson<List<ChannelJson>>(html);
+                        var encodingChannels = Utils.FromJson<List<ChannelJson>>(response);
                         if (encodingChannels != null
                             && encodingChannels.Count > 0)
                         {
@@ -56,11 +56,11 @@ namespace AlmeRa
                             {
                                 if (ec.liveStatus == "READY")
                                 {
-                                    var html2 = Utils.GenerateHttpWebRequestResponse(string.Format(Urls.GetChannelUrl, Channel.Username, ec.name), string.Empty, "GET", string.Empty, string.Empty, new Dictionary<string, string>() { { "Authorization", String.Format("Basic {0}", encoded) } });
+                                    var channelResponse = Utils.GenerateHttpWebRequestResponse(string.Format(Urls.GetChannelUrl, Channel.Username, ec.name), string.Empty, "GET", string.Empty, string.Empty, new Dictionary<string, string>() { { "Authorization", String.Format("Basic {0}", encoded) } });
 
-                                    if (!string.IsNullOrEmpty(html2))
+                                    if (!string.IsNullOrEmpty(channelResponse))
                                     {
-                                        var encodingChannel = Utils.FromJson<ChannelJson>(html2);
+                                        var encodingChannel = Utils.FromJson<ChannelJson>(channelResponse);
 
                                         if (encodingChannel != null)
                                         {
@@ -74,7 +74,7 @@ namespace AlmeRa
                     }
                     catch (Exception)
                     {
-                        throw new ShowMessageException(mParent2.GetLocalizedText("msgInvalidCredentials"));
+                        throw new ShowMessageException(mProps.GetLocalizedText("msgInvalidCredentials"));
                     }
                 }
             }
@@ -113,16 +113,16 @@ namespace AlmeRa
             {
                 var encoded = Convert.ToBase64String(Encoding.UTF8.GetBytes(String.Format("{0}:{1}", Channel.Username, Channel.Password)));
 
-                string html = Utils.GenerateHttpWebRequestResponse(string.Format(Urls.GetChannelUrl, Channel.Username, Channel.Name), string.Empty, "GET", string.Empty, string.Empty, new Dictionary<string, string>() { { "Authorization", String.Format("Basic {0}", encoded) } });
+                string response = Utils.GenerateHttpWebRequestResponse(string.Format(Urls.GetChannelUrl, Channel.Username, Channel.Name), string.Empty, "GET", string.Empty, string.Empty, new Dictionary<string, string>() { { "Authorization", String.Format("Basic {0}", encoded) } });
 
-                if (string.IsNullOrEmpty(html) == false)
+                if (string.IsNullOrEmpty(response) == false)
                 {
                     try
                     {
-                        var encodingChannels = Utils.FromJson<ChannelJson>(html);
-                        if (encodingChannels != null)
+                        var encodingChannel = Utils.FromJson<ChannelJson>(response);
+                        if (encodingChannel != null)
                         {
-                            if (encodingChannels.liveStatus == "LIVE")
+                            if (encodingChannel.liveStatus == "LIVE")
                             {
                                 retVal = true;
                             }
