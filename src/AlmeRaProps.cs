@@ -34,7 +34,7 @@ namespace AlmeRa
         public static Bitmap
             ServiceIcon = Properties.Resources.almera_menu_icon;
 
-        AlmeRaAuth oauth;
+        AlmeRaAuth auth;
 
         public AlmeRaProps()
         {
@@ -46,7 +46,7 @@ namespace AlmeRa
             txtUsername.Validated -= txtUsername_Validated;
 
             this.StreamAuth
-                = oauth
+                = auth
                 = new AlmeRaAuth(this);
         }
 
@@ -58,7 +58,7 @@ namespace AlmeRa
             }
             catch (Exception ex)
             {
-                SplitMediaLabs.Xsplit.AddinFramework.Utils.WriteToDebugView(ex.ToString());
+                Utils.WriteToDebugView(ex.ToString());
                 Utils.LogException(ex);
                 frmMessageBox.Show(GetLocalizedText("msgInvalidCredentials"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
@@ -141,7 +141,7 @@ namespace AlmeRa
 
             if (txtUsername.Text.Length > 0)
             {
-                if (oauth.Username != txtUsername.Text || oauth.Password != txtPassword.Text)
+                if (auth.Username != txtUsername.Text || auth.Password != txtPassword.Text)
                 {
                     if (txtUsername.Text.Length > 0 && txtPassword.Text.Length > 0)
                     {
