@@ -11,7 +11,7 @@ using static AlmeRa.Tests.PluginTests;
 
 namespace AlmeRa.Tests
 {
-    /// <summary>The jobs that talk to the AlmeRa API, here its stand-in on a free loopback port.</summary>
+    /// <summary>Tests that talk to the AlmeRa API, here its stand-in on a free loopback port.</summary>
     public class ApiTests
     {
         static readonly string data = Path.GetTempFileName();
